@@ -54,7 +54,7 @@ namespace SliderControl
 				DefaultIdentifier = DefaultIdentifier,
 				CircleNormal = SliderSkinDefine.NodeStyleCircleNormal,
 				CircleDisable = SliderSkinDefine.NodeStyleCircleDisable,
-				RectangleNormal = SliderSkinDefine.NodeStyleCircleDisable,
+				RectangleNormal = SliderSkinDefine.NodeStyleRectangleNormal,
 				RectangleDisable = SliderSkinDefine.NodeStyleRectangleDisable,
 			};
 			RegisterAsSkin(target, spriteSkin);
