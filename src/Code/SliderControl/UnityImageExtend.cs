@@ -1,8 +1,6 @@
 using UnityEngine;
 using OwnBuilt.UI;
 using Tomato.Exceptions;
-using Tomato.Logging;
-using Tomato.Serialize;
 using UICommon._3dpControl.ControlTransition;
 using UICommon.Inspector;
 using UICommon.Serialize;
