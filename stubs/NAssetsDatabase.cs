@@ -52,10 +52,10 @@ namespace NAssetsDatabase
 		public AssetSprite AssetDisableSprite { get; private set; }
 		public UnityEvent<Sprite, TranstionStaus> OnSpritePathChanged { get { return _onSpritePathChanged; } }
 
-		private AssetSprite Watch(GameObject target, TranstionStaus staus)
+		private AssetSprite Watch(GameObject target, TranstionStaus status)
 		{
 			AssetSprite sprite = new AssetSprite();
-			sprite.SetApplyCallback(target, () => _onSpritePathChanged.Invoke(sprite.Sprite, staus));
+			sprite.SetApplyCallback(target, () => _onSpritePathChanged.Invoke(sprite.Sprite, status));
 			return sprite;
 		}
 	}

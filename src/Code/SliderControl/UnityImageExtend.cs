@@ -37,9 +37,9 @@ namespace SliderControl
 			});
 		}
 
-		private void SpritePathChanged(Sprite sprite, TranstionStaus staus)
+		private void SpritePathChanged(Sprite sprite, TranstionStaus status)
 		{
-			switch (staus)
+			switch (status)
 			{
 				case TranstionStaus.Highlighted:
 					_imageSpriteSwap.HighLight = sprite;
