@@ -42,8 +42,7 @@ namespace SliderControl
 			Transform label = slider.transform.Find("Label");
 			MountText(label.gameObject);
 
-			SliderControl sliderControl = slider.AddComponentAndInitialize<SliderControl>();
-			return sliderControl;
+			return slider.AddComponentAndInitialize<SliderControl>();
 		}
 
 		private void MountText(GameObject controlTemplate)
